@@ -83,9 +83,8 @@ namespace 문서생성기.ViewModel
             {
                 return new DelegateCommand { CommandAction = () =>
                 {
-                    // Runs only when not signed in, so TabChangeView skips the log-out question
-                    // and just switches to the login page.
-                    if(!Module_Main.IsLogin)
+                    // Runs only when signed in; TabChangeView asks before logging out.
+                    if(Module_Main.IsLogin)
                         mainWindowModel.TabChangeView("logOut", mainWindowModel.pageViewModels[0]);
                 } };
             }

@@ -764,6 +764,8 @@ namespace 문서생성기.ViewModel
             //문서 치환 단어
             try
             {
+                // Each start collects its own rows.
+                strWorkList = new List<List<string>>();
                 int row = 0;
                 foreach (var parse in contentParseList)
                 {
@@ -834,6 +836,7 @@ namespace 문서생성기.ViewModel
                     workProgressBarSource = "/Resources/Img_process_step03_notText.png";
                     workProgressBarBlock2 = "White";
                     workProgressBarBlock3 = "White";
+                    SetWorkStartBtnControl(false);
                 }));
 
                 // A background thread does not keep the process alive on exit.
@@ -1002,6 +1005,11 @@ namespace 문서생성기.ViewModel
         /// </summary>
         private void DocumentParse()
         {
+            // Each run starts from one combination, the cap of 1000 and no variants.
+            maxCount = 1;
+            createContentMaxCnt = 1000;
+            isSet.Clear();
+            allDocument.Clear();
             for (int idx = 0; idx < strSaveList.Count; idx++)
             {
                 maxCount *= strSaveList[idx].Count;
@@ -1403,9 +1411,10 @@ namespace 문서생성기.ViewModel
 
             if (folderBrowserDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                // This counts top-level files only, so a folder that holds nothing but subfolders
-                // is rejected here.
-                if (Directory.GetFiles(folderBrowserDialog.SelectedPath).Length < 1)
+                // Files directly inside its subfolders count too, so a folder that holds only
+                // subfolders of files is accepted and imported by the subfolder branch below.
+                if (Directory.GetFiles(folderBrowserDialog.SelectedPath).Length < 1
+                    && Directory.GetDirectories(folderBrowserDialog.SelectedPath).All(dir => Directory.GetFiles(dir).Length < 1))
                 {
                     Module_Main.ShowMessageBox("", "선택한 폴더 내에 파일이 없습니다.");
                     return;
