@@ -162,10 +162,10 @@ namespace 문서생성기.ViewModel
                 }
                 loginState = " 로그아웃";
                 myPageColor = "#3b3d4c";
-                noticeColor = "Trasparent";
-                logOutColor = "Trasparent";
-                creatContentTabGradientStart = "Trasparent";
-                creatContentTabGradientEnd = "Trasparent";
+                noticeColor = "Transparent";
+                logOutColor = "Transparent";
+                creatContentTabGradientStart = "Transparent";
+                creatContentTabGradientEnd = "Transparent";
                 createMenuBackground = "Transparent";
                 creatMenuFontColor = "#676767";
                 creatMenuImgSource = "/Resources/Ico_Storage_off.png";
@@ -179,9 +179,9 @@ namespace 문서생성기.ViewModel
                     Module_Main.ShowMessageBox("", "로그인을 진행해주세요.");
                     return;
                 }
-                myPageColor = "Trasparent";
-                noticeColor = "Trasparent";
-                logOutColor = "Trasparent";
+                myPageColor = "Transparent";
+                noticeColor = "Transparent";
+                logOutColor = "Transparent";
                 creatContentTabGradientStart = "#3b3d4c";
                 creatContentTabGradientEnd = "#38bb95";
                 createMenuBackground = "#38bb95";
@@ -201,27 +201,27 @@ namespace 문서생성기.ViewModel
                         return;
                 }
                 loginState = " 로그인";
-                myPageColor = "Trasparent";
-                noticeColor = "Trasparent";
+                myPageColor = "Transparent";
+                noticeColor = "Transparent";
                 logOutColor = "#3b3d4c";
-                creatContentTabGradientStart = "Trasparent";
-                creatContentTabGradientEnd = "Trasparent";
+                creatContentTabGradientStart = "Transparent";
+                creatContentTabGradientEnd = "Transparent";
                 createMenuBackground = "Transparent";
                 creatMenuFontColor = "#676767";
                 creatMenuImgSource = "/Resources/Ico_Storage_off.png";
-                loginBeforeInfo = "Hidden";
-                loginAfterInfo = "Visible";
+                loginBeforeInfo = "Visible";
+                loginAfterInfo = "Hidden";
                 // Sign-in state is cleared only after the highlights change; when not signed in,
                 // log out skips the question and just switches to the login page.
                 Module_Main.IsLogin = false;
             }
             else if (type.Equals("notice"))
             {
-                myPageColor = "Trasparent";
+                myPageColor = "Transparent";
                 noticeColor = "#3b3d4c";
-                logOutColor = "Trasparent";
-                creatContentTabGradientStart = "Trasparent";
-                creatContentTabGradientEnd = "Trasparent";
+                logOutColor = "Transparent";
+                creatContentTabGradientStart = "Transparent";
+                creatContentTabGradientEnd = "Transparent";
                 createMenuBackground = "Transparent";
                 creatMenuFontColor = "#676767";
                 creatMenuImgSource = "/Resources/Ico_Storage_off.png";
@@ -230,11 +230,11 @@ namespace 문서생성기.ViewModel
             }
             else if (type.Equals("signUp"))
             {
-                myPageColor = "Trasparent";
-                noticeColor = "Trasparent";
-                logOutColor = "Trasparent";
-                creatContentTabGradientStart = "Trasparent";
-                creatContentTabGradientEnd = "Trasparent";
+                myPageColor = "Transparent";
+                noticeColor = "Transparent";
+                logOutColor = "Transparent";
+                creatContentTabGradientStart = "Transparent";
+                creatContentTabGradientEnd = "Transparent";
                 createMenuBackground = "Transparent";
                 creatMenuFontColor = "#676767";
                 creatMenuImgSource = "/Resources/Ico_Storage_off.png";
@@ -243,11 +243,11 @@ namespace 문서생성기.ViewModel
             }
             else if (type.Equals("pwdSearch"))
             {
-                myPageColor = "Trasparent";
-                noticeColor = "Trasparent";
-                logOutColor = "Trasparent";
-                creatContentTabGradientStart = "Trasparent";
-                creatContentTabGradientEnd = "Trasparent";
+                myPageColor = "Transparent";
+                noticeColor = "Transparent";
+                logOutColor = "Transparent";
+                creatContentTabGradientStart = "Transparent";
+                creatContentTabGradientEnd = "Transparent";
                 createMenuBackground = "Transparent";
                 creatMenuFontColor = "#676767";
                 creatMenuImgSource = "/Resources/Ico_Storage_off.png";
@@ -260,20 +260,20 @@ namespace 문서생성기.ViewModel
             ChangeWorkViewModel(viewModel);
         }
 
-        private string _logOutColor = "Tranparent";
+        private string _logOutColor = "Transparent";
         public string logOutColor
         {
             get { return _logOutColor; }
             set { _logOutColor = value; RaisePropertyChanged("logOutColor"); }
         }
 
-        private string _noticeColor = "Tranparent";
+        private string _noticeColor = "Transparent";
         public string noticeColor
         {
             get { return _noticeColor; }
             set { _noticeColor = value; RaisePropertyChanged("noticeColor"); }
         }
-        private string _myPageColor = "Tranparent";
+        private string _myPageColor = "Transparent";
         public string myPageColor
         {
             get { return _myPageColor; }
@@ -368,7 +368,7 @@ namespace 문서생성기.ViewModel
             set { _creatMenuImgSource = value; RaisePropertyChanged("creatMenuImgSource"); }
         }
 
-        private string _createMenuBackground = "Tranparent";
+        private string _createMenuBackground = "Transparent";
 
         public string createMenuBackground
         {

@@ -133,7 +133,8 @@ namespace 문서생성기.ViewModel
         private List<string> allDocument = new List<string>();
 
         /// <summary>
-        /// Product of the option counts across rows, computed in DocumentParse.
+        /// Product of the distinct option counts across rows, up to the cap, computed in
+        /// DocumentParse.
         /// </summary>
         public int maxCount = 1;
         
@@ -866,7 +867,10 @@ namespace 문서생성기.ViewModel
             try
             {
                 JToken jToken = JsonControllder.folderJObject[workContentFolder.Tick];
-                workContentFile.IsParse = true;
+                // The folder's own file, which a reopened file list copies, keeps the rows too.
+                ContentFile folderFile = workContentFolder.FileList.First(file => file.Tick.Equals(workContentFile.Tick));
+                folderFile.IsParse = workContentFile.IsParse = true;
+                folderFile._ParseList = contentParseList.ToList();
                 JArray parseArray = new JArray();
                 foreach (var parse in contentParseList)
                 {
@@ -1000,8 +1004,8 @@ namespace 문서생성기.ViewModel
         }
         /// <summary>
         /// Generates the variants on the worker thread and then publishes them one at a time. The
-        /// upper bound is the number of distinct combinations. Each row offers its original line
-        /// plus five alternatives, so the product is 6 to the power of the row count.
+        /// upper bound is the number of distinct combinations: the product of each row's distinct
+        /// options (its original line plus five alternatives), up to the cap.
         /// </summary>
         private void DocumentParse()
         {
@@ -1010,13 +1014,15 @@ namespace 문서생성기.ViewModel
             createContentMaxCnt = 1000;
             isSet.Clear();
             allDocument.Clear();
+            // Only distinct options make distinct variants, and the product stops at the cap so
+            // that many rows cannot overflow it.
             for (int idx = 0; idx < strSaveList.Count; idx++)
             {
-                maxCount *= strSaveList[idx].Count;
+                maxCount = Math.Min(maxCount * strSaveList[idx].Distinct().Count(), createContentMaxCnt);
             }
 
-            // Example: 3 rows give 6×6×6 = 216 combinations, so 216 variants are built. 4 rows
-            // give 1296, so the cap of 1000 applies.
+            // Example: 3 rows of 6 distinct options give 6×6×6 = 216 combinations, so 216 variants
+            // are built. 4 rows would give 1296, so the cap of 1000 applies.
             createContentMaxCnt = maxCount < createContentMaxCnt ? maxCount : createContentMaxCnt;
             parsingStateNum = createContentMaxCnt.ToString();
 
@@ -1446,9 +1452,7 @@ namespace 문서생성기.ViewModel
                         var subfiles = subFolder.GetFiles(); //파일리스트를 얻어온다.
                         foreach (var file in subfiles)
                         {
-                            // Matches any full path containing ".txt", not only that extension.
-                            // The top-level branch below matches "txt" anywhere in the path.
-                            if (file.FullName.Contains(".txt"))
+                            if (file.Extension.Equals(".txt"))
                             {
                                 ContentFile contentFile = new ContentFile();
                                 contentFile.Idx = (folderIdx++).ToString();
@@ -1481,7 +1485,7 @@ namespace 문서생성기.ViewModel
                     var files1 = di1.GetFiles();
                     foreach (var file in files1)
                     {
-                        if (file.FullName.Contains("txt"))
+                        if (file.Extension.Equals(".txt"))
                         {
                             ContentFile contentFile = new ContentFile();
                             contentFile.Idx = (folderIdx++).ToString();
