@@ -35,9 +35,7 @@ namespace 문서생성기.ViewModel
             {
                 if (_NoticeCommand == null)
                 {
-                    // Index 4 is the notice page only because of the Add order in the constructor;
-                    // changing that order shifts every index used by these commands.
-                    _NoticeCommand = new RelayCommand(param => TabChangeView("notice", pageViewModels[4]));
+                    _NoticeCommand = new RelayCommand(param => TabChangeView("notice", noticeViewModel));
                 }
                 return _NoticeCommand;
             }
@@ -97,8 +95,7 @@ namespace 문서생성기.ViewModel
             {
                 if (_MyPageCommand == null)
                 {
-                    // Index 3 is the my page view model, per the constructor's Add order.
-                    _MyPageCommand = new RelayCommand(p => TabChangeView("myPage", pageViewModels[3]));
+                    _MyPageCommand = new RelayCommand(p => TabChangeView("myPage", onlineMyPageViewModel));
                 }
                 return _MyPageCommand;
             }
@@ -111,8 +108,7 @@ namespace 문서생성기.ViewModel
             {
                 if (_LogOutCommand == null)
                 {
-                    // Index 0 is the login page view model.
-                    _LogOutCommand = new RelayCommand(p => TabChangeView("logOut", pageViewModels[0]));
+                    _LogOutCommand = new RelayCommand(p => TabChangeView("logOut", onlineLoginViewModel));
                 }
                 return _LogOutCommand;
             }
@@ -136,8 +132,7 @@ namespace 문서생성기.ViewModel
             {
                 if (_CreateContentTabCommand == null)
                 {
-                    // Index 1 is the content creation view model.
-                    _CreateContentTabCommand = new RelayCommand(param => TabChangeView("work", pageViewModels[1]));
+                    _CreateContentTabCommand = new RelayCommand(param => TabChangeView("work", onlineCreatContentViewModel));
                 }
                 return _CreateContentTabCommand;
             }
@@ -399,9 +394,7 @@ namespace 문서생성기.ViewModel
         }
 
         /// <summary>
-        /// Pages are added in a fixed order that the commands index into: 0 login, 1 content
-        /// creation, 2 loading, 3 my page, 4 notice, 5 register, 6 password search. The login page
-        /// is shown first.
+        /// Builds every page once; the login page is shown first.
         /// </summary>
         public MainWindowViewModel()
         {
@@ -416,7 +409,7 @@ namespace 문서생성기.ViewModel
 
 
             winState = "Normal";
-            currentPageViewModel = pageViewModels[0];
+            currentPageViewModel = onlineLoginViewModel;
         }
 
         public IPageViewModel currentPageViewModel

@@ -85,7 +85,7 @@ namespace 문서생성기.ViewModel
                 {
                     // Runs only when signed in; TabChangeView asks before logging out.
                     if(Module_Main.IsLogin)
-                        mainWindowModel.TabChangeView("logOut", mainWindowModel.pageViewModels[0]);
+                        mainWindowModel.TabChangeView("logOut", mainWindowModel.onlineLoginViewModel);
                 } };
             }
         }

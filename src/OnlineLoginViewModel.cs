@@ -5,8 +5,7 @@ namespace 문서생성기.ViewModel
 {
     /// <summary>
     /// The login page, the only place that signs in. From here the sign-up and password search
-    /// pages open; the indexes follow MainWindowViewModel's Add order (5 register, 6 password
-    /// search, 1 content creation).
+    /// pages open.
     /// </summary>
     public class OnlineLoginViewModel : ObservableObject, IPageViewModel
     {
@@ -51,7 +50,7 @@ namespace 문서생성기.ViewModel
             {
                 if (_SignUpCommand == null)
                 {
-                    _SignUpCommand = new RelayCommand(param => mainWindowViewModel.TabChangeView("signUp", mainWindowViewModel.pageViewModels[5]));
+                    _SignUpCommand = new RelayCommand(param => mainWindowViewModel.TabChangeView("signUp", mainWindowViewModel.registerViewModel));
                 }
                 return _SignUpCommand;
             }
@@ -64,7 +63,7 @@ namespace 문서생성기.ViewModel
             {
                 if (_PwdSearchCommand == null)
                 {
-                    _PwdSearchCommand = new RelayCommand(param => mainWindowViewModel.TabChangeView("pwdSearch", mainWindowViewModel.pageViewModels[6]));
+                    _PwdSearchCommand = new RelayCommand(param => mainWindowViewModel.TabChangeView("pwdSearch", mainWindowViewModel.pwdSearchViewModel));
                 }
                 return _PwdSearchCommand;
             }
@@ -89,7 +88,7 @@ namespace 문서생성기.ViewModel
             }
             Module_Main.IsLogin = true;
             mainWindowViewModel.loginState = " 로그아웃";
-            mainWindowViewModel.TabChangeView("work", mainWindowViewModel.pageViewModels[1]);
+            mainWindowViewModel.TabChangeView("work", mainWindowViewModel.onlineCreatContentViewModel);
         }
     }
 }
