@@ -814,12 +814,12 @@ namespace 문서생성기.ViewModel
                 strSaveList.Clear();
                 strSaveList = strWorkList;
             }
-            catch (ThreadAbortException x)
+            catch (ThreadAbortException)
             {
                 SetWorkStartBtnControl(false);
                 return;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 Module_Main.ShowMessageBox("", "문서를 치환하기 위한 값 세팅을 실패하였습니다.");
                 SetWorkStartBtnControl(false);
@@ -844,12 +844,12 @@ namespace 문서생성기.ViewModel
                 Module_Main.workThread.IsBackground = true;
                 Module_Main.workThread.Start();
             }
-            catch (ThreadAbortException x)
+            catch (ThreadAbortException)
             {
                 SetWorkStartBtnControl(false);
                 return;
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 Module_Main.ShowMessageBox("", "문서치환 중 예외상황 발생하여 작업을 종료합니다.");
                 parseFaliedStateNum = (int.Parse(parsingStateNum) - int.Parse(parseOkStateNum)).ToString();
@@ -883,22 +883,22 @@ namespace 문서생성기.ViewModel
                     parseObj.Add("parseKeyword_5", parse.ParseKeyword5);
                     parseArray.Add(parseObj);
                 }
-                foreach (var files in jToken["files"])
+                foreach (var file in jToken["files"])
                 {
-                    if (files["tick"].ToString().Equals(workContentFile.Tick))
+                    if (file["tick"].ToString().Equals(workContentFile.Tick))
                     {
-                        files["parse"]["parseSetting"] = parseArray;
-                        files["parse"]["isParse"] = workContentFile.IsParse.ToString();
+                        file["parse"]["parseSetting"] = parseArray;
+                        file["parse"]["isParse"] = workContentFile.IsParse.ToString();
                         break;
                     }
                 }
                 JsonControllder.SaveFolderJson();
             }
-            catch (ThreadAbortException x)
+            catch (ThreadAbortException)
             {
 
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 Module_Main.ShowMessageBox("", "세팅된 치환문서를 로컬에 저장 실패하였습니다.");
             }
@@ -921,15 +921,15 @@ namespace 문서생성기.ViewModel
                 }
 
                 contentFolderList = new ObservableCollection<ContentFolder>();
-                foreach (var files in JsonControllder.folderJObject)
+                foreach (var folder in JsonControllder.folderJObject)
                 {
                     ContentFolder folderBuilder = new ContentFolder();
-                    folderBuilder.Tick = files.Key.ToString();
+                    folderBuilder.Tick = folder.Key;
                     // Idx is the 1-based position in load order.
                     folderBuilder.Idx = (contentFolderList.Count + 1).ToString();
-                    folderBuilder.FileCount = int.Parse(JsonControllder.folderJObject[files.Key]["fileCount"].ToString());
-                    folderBuilder.Name = JsonControllder.folderJObject[files.Key]["folderName"].ToString();
-                    JArray fileArray = JsonControllder.folderJObject[files.Key]["files"] as JArray;
+                    folderBuilder.FileCount = int.Parse(JsonControllder.folderJObject[folder.Key]["fileCount"].ToString());
+                    folderBuilder.Name = JsonControllder.folderJObject[folder.Key]["folderName"].ToString();
+                    JArray fileArray = JsonControllder.folderJObject[folder.Key]["files"] as JArray;
                     int fileIdx = 0;
                     foreach (var subFile in fileArray)
                     {
@@ -963,7 +963,7 @@ namespace 문서생성기.ViewModel
                 }
 
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 Module_Main.ShowMessageBox("", "PC로컬에 저장된 폴더내역을 불러올 수 없습니다.");
             }
@@ -997,7 +997,7 @@ namespace 문서생성기.ViewModel
             /// </summary>
             public static void Invoke(Action action)
             {
-                Dispatcher dispatchObject = Application.Current != null ? Application.Current.Dispatcher : null;
+                Dispatcher dispatchObject = Application.Current?.Dispatcher;
                 if (dispatchObject == null || dispatchObject.CheckAccess()) action();
                 else dispatchObject.Invoke(action);
             }
@@ -1199,8 +1199,7 @@ namespace 문서생성기.ViewModel
                 return;
             }
 
-            Win_ContentDetailBox ContentDetail = new Win_ContentDetailBox();
-            Module_Main._DetailWindow = ContentDetail;
+            Module_Main._DetailWindow = new Win_ContentDetailBox();
             contentDetailBoxViewModel = new ContentDetailBoxViewModel(selectFile.Name,selectFile.Content);
             Module_Main._DetailWindow.DataContext = contentDetailBoxViewModel;
             Module_Main._DetailWindow.Owner = Module_Main._MainWindow;
@@ -1241,14 +1240,14 @@ namespace 문서생성기.ViewModel
                 builder.IsParse = file.IsParse;
                 foreach (var parse in file._ParseList)
                 {
-                    Parse builder2 = new Parse();
-                    builder2.InsertKeyword = parse.InsertKeyword;
-                    builder2.ParseKeyword1 = parse.ParseKeyword1;
-                    builder2.ParseKeyword2 = parse.ParseKeyword2;
-                    builder2.ParseKeyword3 = parse.ParseKeyword3;
-                    builder2.ParseKeyword4 = parse.ParseKeyword4;
-                    builder2.ParseKeyword5 = parse.ParseKeyword5;
-                    builder._ParseList.Add(builder2);
+                    Parse parseBuilder = new Parse();
+                    parseBuilder.InsertKeyword = parse.InsertKeyword;
+                    parseBuilder.ParseKeyword1 = parse.ParseKeyword1;
+                    parseBuilder.ParseKeyword2 = parse.ParseKeyword2;
+                    parseBuilder.ParseKeyword3 = parse.ParseKeyword3;
+                    parseBuilder.ParseKeyword4 = parse.ParseKeyword4;
+                    parseBuilder.ParseKeyword5 = parse.ParseKeyword5;
+                    builder._ParseList.Add(parseBuilder);
                 }
                 builder._ParseContent = file._ParseContent;
                 contentFileList.Add(builder);
@@ -1285,19 +1284,17 @@ namespace 문서생성기.ViewModel
                 if (str != null) getStr.Add(str);
             }
             reader.Close();
-            int idx = 0;
-            foreach (var str2 in getStr)
+            foreach (var line in getStr)
             {
                 try
                 {
-                    if (!str2.Split(new Char[] { '\n' })[0].Trim().Equals(string.Empty))
+                    if (!line.Split(new Char[] { '\n' })[0].Trim().Equals(string.Empty))
                     {
-                        allString += str2.Split(new Char[] { '\n' })[0] + "\n";
-                        idx++;
+                        allString += line.Split(new Char[] { '\n' })[0] + "\n";
                     }
 
                 }
-                catch (Exception x)
+                catch (Exception)
                 {
                     Module_Main.ShowMessageBox("", "[ " + fileName + " ]의 내용을 읽어올 수 없습니다.");
                     allString = string.Empty;
@@ -1319,7 +1316,6 @@ namespace 문서생성기.ViewModel
                 return;
             }
 
-            string fileTick = DateTime.Now.Ticks.ToString();
             JObject folder = new JObject();
             folder.Add("folderName", contentFolder.Name);
             folder.Add("fileCount", contentFolder.FileCount);
@@ -1430,20 +1426,20 @@ namespace 문서생성기.ViewModel
                 //하위 디렉토리 정보 가져 오기 
                 DirectoryInfo[] subDirs = di.GetDirectories();
 
-                ContentFolder origintFolder = new ContentFolder();
-                origintFolder.Tick = DateTime.Now.Ticks.ToString();
-                origintFolder.Idx = (contentFolderList.Count + 1).ToString();
-                string str2 = string.Empty;
+                ContentFolder originFolder = new ContentFolder();
+                originFolder.Tick = DateTime.Now.Ticks.ToString();
+                originFolder.Idx = (contentFolderList.Count + 1).ToString();
+                string folderName = string.Empty;
                 // Keeps the characters after the last backslash, so "C:\docs\set1" becomes "set1".
-                foreach (var strr in folderBrowserDialog.SelectedPath)
+                foreach (var s in folderBrowserDialog.SelectedPath)
                 {
-                    str2 += strr.ToString();
-                    if (str2.Contains(@"\"))
+                    folderName += s.ToString();
+                    if (folderName.Contains(@"\"))
                     {
-                        str2 = string.Empty;
+                        folderName = string.Empty;
                     }
                 }
-                origintFolder.Name = str2;
+                originFolder.Name = folderName;
                 int folderIdx = 1;
                 if (subDirs.Length > 0)
                 {
@@ -1469,7 +1465,7 @@ namespace 문서생성기.ViewModel
                                 contentFile.Name = str;
                                 contentFile.Content =
                                     GetFileContent(file.FullName);
-                                origintFolder.FileList.Add(contentFile);
+                                originFolder.FileList.Add(contentFile);
                                 // Ticks identify files in the JSON and are matched when settings
                                 // are saved. The pause keeps consecutive DateTime.Now.Ticks values
                                 // apart so each file gets its own.
@@ -1481,9 +1477,8 @@ namespace 문서생성기.ViewModel
                 else
                 {
                     //파일리스트를 받아와서
-                    DirectoryInfo di1 = new DirectoryInfo(folderBrowserDialog.SelectedPath);
-                    var files1 = di1.GetFiles();
-                    foreach (var file in files1)
+                    var files = di.GetFiles();
+                    foreach (var file in files)
                     {
                         if (file.Extension.Equals(".txt"))
                         {
@@ -1502,14 +1497,14 @@ namespace 문서생성기.ViewModel
                             contentFile.Name = str;
                             contentFile.Content =
                                 GetFileContent(file.FullName);
-                            origintFolder.FileList.Add(contentFile);
+                            originFolder.FileList.Add(contentFile);
                             Thread.Sleep(50);
                         }
                     }
                 }
-                origintFolder.FileCount = origintFolder.FileList.Count;
-                FolderJsonSave(origintFolder);
-                contentFolderList.Add(origintFolder);
+                originFolder.FileCount = originFolder.FileList.Count;
+                FolderJsonSave(originFolder);
+                contentFolderList.Add(originFolder);
             }
         }
         #endregion
